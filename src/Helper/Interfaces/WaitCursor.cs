@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Forms;
+
+namespace id.go.torlator.sidik.Helper.Interfaces
+{
+    /// <summary>
+    /// Sets the wait or app-starting cursor for the lifetime of a using block; disposing always
+    /// restores the default cursor.
+    /// </summary>
+    public class WaitCursor : IDisposable
+    {
+        private readonly Form _srcForm;
+
+        public WaitCursor(Form form, bool appStarting = false)
+        {
+            Cursor.Current = appStarting ? Cursors.AppStarting : Cursors.WaitCursor;
+
+            if (appStarting)
+            {
+                Cursor.Current = Cursors.AppStarting;
+            }
+            else
+            {
+                Cursor.Current = Cursors.WaitCursor;
+                _srcForm = form;
+            }
+        }
+
+        public void Dispose()
+        {
+            Cursor.Current = Cursors.Default;
+        }
+    }
+}
