@@ -40,9 +40,10 @@ namespace id.go.torlator.sidik.Helper
         private void SaveAppLog(string pEvent, string pKetEvent, string pResult, string pDetail)
         {
             string sql = null;
-            // Failed or errored LOGIN events store user_id 0 instead of Globals.UserId. This check
-            // runs before the try, so pEvent and pResult must not be null.
-            if (pEvent.Contains("LOGIN") && (pResult.Contains("FAILED") || pResult.Contains("ERROR")))
+            // Failed or errored LOGIN events (ket_event LOGIN, as AuthController and Login write
+            // them) store user_id 0 instead of Globals.UserId. This check runs before the try, so
+            // pKetEvent and pResult must not be null.
+            if (pKetEvent.Contains("LOGIN") && (pResult.Contains("FAILED") || pResult.Contains("ERROR")))
                 sql = "INSERT INTO app_log (tanggal, user_id, event, ket_event, result, detail) VALUES (NOW(), 0, @p_event, @p_ket, @p_result, @p_detail)";
             else
                 sql = "INSERT INTO app_log (tanggal, user_id, event, ket_event, result, detail) VALUES (NOW(), @p_user, @p_event, @p_ket, @p_result, @p_detail)";

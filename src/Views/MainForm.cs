@@ -8,8 +8,6 @@ using System.Globalization;
 
 
 using id.go.torlator.sidik.Helper;
-using id.go.torlator.sidik.Interfaces;
-using id.go.torlator.sidik.Presenters;
 
 using id.go.torlator.sidik.Views.Admin;
 using id.go.torlator.sidik.Views.Dinas;
@@ -110,6 +108,8 @@ namespace id.go.torlator.sidik.Views
         /// </summary>
         public void RemoveChildBorder()
         {
+            // User32 is Windows' own; elsewhere (Mono) the MDI client has no such edge.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
             foreach (Control c in Controls)
                 if (c is MdiClient)
                 {
@@ -145,6 +145,7 @@ namespace id.go.torlator.sidik.Views
         {
             LabelNamaUser.Text = Globals.UserNamaLengkap.ToUpper();
             SetPermission();
+            _ = DoTanggalJam();
         }
 
 

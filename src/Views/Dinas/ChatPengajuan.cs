@@ -65,6 +65,7 @@ namespace id.go.torlator.sidik.Views.Dinas
         }
         private void ChatPengajuan_Load(object sender, EventArgs e)
         {
+            pictureBox1.Image = AvatarPemohon;
             InitData();
             // Started without awaiting so loading the form is not held up; continuations run on
             // the UI thread, so the loop can touch controls.

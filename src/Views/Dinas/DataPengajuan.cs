@@ -1,0 +1,464 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using id.go.torlator.sidik.Controllers;
+using id.go.torlator.sidik.Helper;
+using id.go.torlator.sidik.Helper.UI.RJControls;
+using Syncfusion.Windows.Forms.Grid.Grouping;
+using Syncfusion.Windows.Forms.Tools;
+
+// ReSharper disable InconsistentNaming
+#pragma warning disable CS1591
+#pragma warning disable CA1416
+
+namespace id.go.torlator.sidik.Views.Dinas;
+
+/// <summary>
+/// Incoming applications not yet taken into process, with the selected one's attachments.
+/// </summary>
+public sealed class DataPengajuan : Form
+{
+    private static readonly string TempFolder = Path.Combine(Path.GetTempPath(), "SIDIK");
+    private readonly PengajuanController _controller = new();
+    private readonly NotifHelper _notifHelper = new();
+    private int? _idData;
+    private int _idPemohon;
+
+    private System.ComponentModel.IContainer components;
+    private RjButton ButtonTambah;
+    private RjButton ButtonRefresh;
+    private RjButton ButtonMenu;
+    private RjButton ButtonClose;
+    private RjTextBox TextCari;
+    private GradientPanel gradientPanel1;
+    private Label label3;
+    private GridGroupingControl DataGGC;
+    private ContextMenuStrip cmsMenu;
+    private ToolStripMenuItem TsmExportXls;
+    private ToolStripMenuItem TsmExportPdf;
+    private ListView ListLampiran;
+    private ContextMenuStrip cmsLampiran;
+    private ToolStripMenuItem TsmSimpanLampiran;
+
+    public DataPengajuan()
+    {
+        InitializeComponent();
+        BackColor = Globals.PrimaryBgColor;
+    }
+
+    private async Task InitData()
+    {
+        // The reload rebuilds the grid, so the selection and its attachments are cleared first.
+        _idData = null;
+        ListLampiran.Items.Clear();
+        ListLampiran.Visible = false;
+        await _controller.GetDataPengajuanMasuk(DataGGC, this);
+    }
+
+    private async void DataPengajuan_Load(object sender, EventArgs e)
+    {
+        Dock = DockStyle.Fill;
+        await InitData();
+    }
+
+    private void DataPengajuan_Shown(object sender, EventArgs e)
+    {
+        ((MainForm)MdiParent).ShowPanel = false;
+        ((MainForm)MdiParent).RemoveChildBorder();
+    }
+
+    private void DataPengajuan_FormClosed(object sender, FormClosedEventArgs e)
+    {
+        ((MainForm)MdiParent).ShowPanel = true;
+    }
+
+    private async void ButtonTambah_Click(object sender, EventArgs e)
+    {
+        if (!_idData.HasValue)
+        {
+            _notifHelper.MsgBoxWarning("Pilih data yang akan diproses.");
+            return;
+        }
+
+        var nama = DataGGC.GetCellValue<string>("Nama Pemohon");
+        if (_notifHelper.MsgBoxQuestion($"Proses pengajuan '{nama}'?") != DialogResult.Yes)
+            return;
+
+        // A taken application leaves this list and shows in Proses Pengajuan.
+        if (await new ProsesController().AmbilProses(_idData.Value, nama, this))
+            await InitData();
+    }
+
+    private async void ButtonRefresh_Click(object sender, EventArgs e)
+    {
+        await InitData();
+    }
+
+    private void ButtonMenu_Click(object sender, EventArgs e)
+    {
+        cmsMenu.Show(this, ButtonMenu.Left, ButtonMenu.Top + ButtonMenu.Height);
+    }
+
+    private void ButtonClose_Click(object sender, EventArgs e)
+    {
+        Close();
+    }
+
+    private void TsmExportXls_Click(object sender, EventArgs e)
+    {
+        if (!DataGGC.Visible)
+            return;
+        var savepath = DataGridHelper.ExportDataGridToXls(DataGGC, Text);
+        if (string.IsNullOrEmpty(savepath))
+            return;
+        Process.Start(savepath);
+    }
+
+    private void TsmExportPdf_Click(object sender, EventArgs e)
+    {
+        if (!DataGGC.Visible)
+            return;
+        var savepath = DataGridHelper.ExportDataGridToPdf(DataGGC, Text);
+        if (string.IsNullOrEmpty(savepath))
+            return;
+        Process.Start(savepath);
+    }
+
+    private void DataGGC_TableControlCurrentCellActivating(object sender,
+        GridTableControlCurrentCellActivatingEventArgs e)
+    {
+        e.Inner.ColIndex = 0; //agar id tidak terselect/terjadi change programmatically
+    }
+
+    private void DataGGC_SelectedRecordsChanged(object sender, Syncfusion.Grouping.SelectedRecordsChangedEventArgs e)
+    {
+        var idPengajuan = DataGGC.GetCellValue<int>("pengajuan_id");
+        // No current record gives 0: nothing is selected.
+        _idData = idPengajuan == 0 ? null : idPengajuan;
+        _idPemohon = DataGGC.GetCellValue<int>("pengguna_id");
+        _controller.GetLampiranPengajuan(idPengajuan, ListLampiran, this);
+    }
+
+    private void DataGGC_TableControlCellDoubleClick(object sender, GridTableControlCellClickEventArgs e)
+    {
+        if (!_idData.HasValue)
+            return;
+        ButtonTambah.PerformClick();
+    }
+
+    private async void ListLampiran_DoubleClick(object sender, EventArgs e)
+    {
+        if (!_idData.HasValue || ListLampiran.SelectedItems.Count == 0)
+            return;
+        var item = ListLampiran.SelectedItems[0];
+        await _controller.DownloadLampiranPengajuan(TempFolder, _idData.Value, _idPemohon, (string)item.Tag, this);
+    }
+
+    private async void TsmSimpanLampiran_Click(object sender, EventArgs e)
+    {
+        if (!_idData.HasValue || ListLampiran.SelectedItems.Count == 0)
+            return;
+        var item = ListLampiran.SelectedItems[0];
+        await _controller.DownloadLampiranPengajuan(TempFolder, _idData.Value, _idPemohon, (string)item.Tag, this,
+            openFile: false);
+    }
+
+    private void TextCari__TextChanged(object sender, EventArgs e)
+    {
+        if (DataGGC.Visible)
+            _controller.BindData.Filter = "([Jenis Layanan]) LIKE '%" + EscapeFilterValue(TextCari.Texts.Trim()) +
+                                          "%' OR [Nama Pemohon] LIKE '%" +
+                                          EscapeFilterValue(TextCari.Texts.Trim()) + "%'";
+    }
+
+    /// <summary>
+    /// Makes the search text match literally inside the LIKE pattern: a quote is doubled and
+    /// [ ] * % are each wrapped in brackets.
+    /// </summary>
+    private static string EscapeFilterValue(string value)
+    {
+        var sb = new StringBuilder(value.Length);
+        foreach (var c in value)
+        {
+            if (c == '\'')
+                sb.Append("''");
+            else if (c == '[' || c == ']' || c == '*' || c == '%')
+                sb.Append('[').Append(c).Append(']');
+            else
+                sb.Append(c);
+        }
+        return sb.ToString();
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && components != null)
+            components.Dispose();
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+        components = new System.ComponentModel.Container();
+        gradientPanel1 = new GradientPanel();
+        DataGGC = new GridGroupingControl();
+        label3 = new Label();
+        cmsMenu = new ContextMenuStrip(components);
+        TsmExportXls = new ToolStripMenuItem();
+        TsmExportPdf = new ToolStripMenuItem();
+        ListLampiran = new ListView();
+        cmsLampiran = new ContextMenuStrip(components);
+        TsmSimpanLampiran = new ToolStripMenuItem();
+        TextCari = new RjTextBox();
+        ButtonClose = new RjButton();
+        ButtonMenu = new RjButton();
+        ButtonRefresh = new RjButton();
+        ButtonTambah = new RjButton();
+        ((System.ComponentModel.ISupportInitialize)gradientPanel1).BeginInit();
+        gradientPanel1.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)DataGGC).BeginInit();
+        cmsMenu.SuspendLayout();
+        cmsLampiran.SuspendLayout();
+        SuspendLayout();
+        //
+        // gradientPanel1
+        //
+        gradientPanel1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+        gradientPanel1.BorderColor = Color.Silver;
+        gradientPanel1.BorderStyle = BorderStyle.FixedSingle;
+        gradientPanel1.Controls.Add(DataGGC);
+        gradientPanel1.Controls.Add(label3);
+        gradientPanel1.Location = new Point(12, 61);
+        gradientPanel1.Name = "gradientPanel1";
+        gradientPanel1.Size = new Size(876, 397);
+        gradientPanel1.TabIndex = 8;
+        //
+        // DataGGC
+        //
+        DataGGC.AlphaBlendSelectionColor = Color.FromArgb(130, 240, 240, 240);
+        DataGGC.Appearance.ColumnHeaderCell.Interior = new Syncfusion.Drawing.BrushInfo(SystemColors.Control);
+        DataGGC.BackColor = SystemColors.Window;
+        DataGGC.BorderStyle = BorderStyle.None;
+        DataGGC.ColorStyles = Syncfusion.Windows.Forms.ColorStyles.Office2016White;
+        DataGGC.Dock = DockStyle.Fill;
+        DataGGC.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        DataGGC.GridOfficeScrollBars = Syncfusion.Windows.Forms.OfficeScrollBars.Office2016;
+        DataGGC.GridVisualStyles = Syncfusion.Windows.Forms.GridVisualStyles.Office2016White;
+        DataGGC.Location = new Point(0, 0);
+        DataGGC.Name = "DataGGC";
+        DataGGC.Office2016ScrollBarsColorScheme = Syncfusion.Windows.Forms.ScrollBarOffice2016ColorScheme.White;
+        DataGGC.ShowCurrentCellBorderBehavior = Syncfusion.Windows.Forms.Grid.GridShowCurrentCellBorder.GrayWhenLostFocus;
+        DataGGC.ShowGroupDropArea = true;
+        DataGGC.Size = new Size(874, 395);
+        DataGGC.TabIndex = 25;
+        DataGGC.TableDescriptor.AllowNew = false;
+        DataGGC.TableDescriptor.TableOptions.CaptionRowHeight = 32;
+        DataGGC.TableDescriptor.TableOptions.ColumnHeaderRowHeight = 28;
+        DataGGC.TableDescriptor.TableOptions.RecordRowHeight = 28;
+        DataGGC.TableOptions.SelectionBackColor = Color.FromArgb(240, 240, 240);
+        DataGGC.TableOptions.SelectionTextColor = Color.DimGray;
+        DataGGC.TopLevelGroupOptions.ShowColumnHeaders = true;
+        DataGGC.UseRightToLeftCompatibleTextBox = true;
+        DataGGC.VersionInfo = "17.3460.0.26";
+        DataGGC.Visible = false;
+        DataGGC.TableControlCurrentCellActivating += DataGGC_TableControlCurrentCellActivating;
+        DataGGC.TableControlCellDoubleClick += DataGGC_TableControlCellDoubleClick;
+        DataGGC.SelectedRecordsChanged += DataGGC_SelectedRecordsChanged;
+        //
+        // label3
+        //
+        label3.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+        label3.Font = new Font("Segoe UI", 20.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+        label3.ForeColor = Color.Silver;
+        label3.Location = new Point(3, 177);
+        label3.Name = "label3";
+        label3.Size = new Size(868, 41);
+        label3.TabIndex = 24;
+        label3.Text = "Tidak ada data";
+        label3.TextAlign = ContentAlignment.MiddleCenter;
+        //
+        // cmsMenu
+        //
+        cmsMenu.Items.AddRange(new ToolStripItem[] { TsmExportXls, TsmExportPdf });
+        cmsMenu.Name = "cmsMenu";
+        cmsMenu.Size = new Size(171, 64);
+        //
+        // TsmExportXls
+        //
+        TsmExportXls.Name = "TsmExportXls";
+        TsmExportXls.Size = new Size(170, 30);
+        TsmExportXls.Text = "Export ke Excel...";
+        TsmExportXls.Click += TsmExportXls_Click;
+        //
+        // TsmExportPdf
+        //
+        TsmExportPdf.Name = "TsmExportPdf";
+        TsmExportPdf.Size = new Size(170, 30);
+        TsmExportPdf.Text = "Export ke PDF...";
+        TsmExportPdf.Click += TsmExportPdf_Click;
+        //
+        // ListLampiran
+        //
+        // Docked, not anchored: a hidden anchored control misses the form's resize under Mono.
+        ListLampiran.ContextMenuStrip = cmsLampiran;
+        ListLampiran.Dock = DockStyle.Bottom;
+        ListLampiran.Font = new Font("Segoe UI", 9F);
+        ListLampiran.HideSelection = false;
+        ListLampiran.Location = new Point(12, 464);
+        ListLampiran.MultiSelect = false;
+        ListLampiran.Name = "ListLampiran";
+        ListLampiran.Size = new Size(876, 124);
+        ListLampiran.TabIndex = 9;
+        ListLampiran.UseCompatibleStateImageBehavior = false;
+        ListLampiran.Visible = false;
+        ListLampiran.DoubleClick += ListLampiran_DoubleClick;
+        //
+        // cmsLampiran
+        //
+        cmsLampiran.Items.AddRange(new ToolStripItem[] { TsmSimpanLampiran });
+        cmsLampiran.Name = "cmsLampiran";
+        cmsLampiran.Size = new Size(171, 34);
+        //
+        // TsmSimpanLampiran
+        //
+        TsmSimpanLampiran.Name = "TsmSimpanLampiran";
+        TsmSimpanLampiran.Size = new Size(170, 30);
+        TsmSimpanLampiran.Text = "Simpan Lampiran...";
+        TsmSimpanLampiran.Click += TsmSimpanLampiran_Click;
+        //
+        // TextCari
+        //
+        TextCari.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+        TextCari.BackColor = SystemColors.Window;
+        TextCari.BorderColor = Color.Silver;
+        TextCari.BorderFocusColor = Color.DarkOrange;
+        TextCari.BorderRadius = 5;
+        TextCari.BorderSize = 1;
+        TextCari.Font = new Font("Segoe UI", 10.5F);
+        TextCari.ForeColor = Color.FromArgb(64, 64, 64);
+        TextCari.Location = new Point(598, 13);
+        TextCari.Margin = new Padding(4);
+        TextCari.Multiline = false;
+        TextCari.Name = "TextCari";
+        TextCari.Padding = new Padding(10, 7, 10, 7);
+        TextCari.PasswordChar = false;
+        TextCari.PlaceholderColor = Color.DarkGray;
+        TextCari.PlaceholderText = "CARI DATA";
+        TextCari.Size = new Size(250, 34);
+        TextCari.TabIndex = 6;
+        TextCari.Texts = "";
+        TextCari.UnderlinedStyle = false;
+        TextCari._TextChanged += TextCari__TextChanged;
+        //
+        // ButtonClose
+        //
+        ButtonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+        ButtonClose.BackColor = Color.White;
+        ButtonClose.BackgroundColor = Color.White;
+        ButtonClose.BorderColor = Color.Silver;
+        ButtonClose.BorderRadius = 5;
+        ButtonClose.BorderSize = 1;
+        ButtonClose.FlatAppearance.BorderSize = 0;
+        ButtonClose.FlatStyle = FlatStyle.Flat;
+        ButtonClose.Font = new Font("Segoe UI Semibold", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
+        ButtonClose.ForeColor = Color.DimGray;
+        ButtonClose.Location = new Point(855, 12);
+        ButtonClose.Name = "ButtonClose";
+        ButtonClose.Size = new Size(33, 36);
+        ButtonClose.TabIndex = 5;
+        ButtonClose.Text = "X";
+        ButtonClose.TextColor = Color.DimGray;
+        ButtonClose.UseVisualStyleBackColor = false;
+        ButtonClose.Click += ButtonClose_Click;
+        //
+        // ButtonMenu
+        //
+        ButtonMenu.BackColor = Color.CornflowerBlue;
+        ButtonMenu.BackgroundColor = Color.CornflowerBlue;
+        ButtonMenu.BorderColor = Color.DarkOrchid;
+        ButtonMenu.BorderRadius = 5;
+        ButtonMenu.BorderSize = 0;
+        ButtonMenu.FlatAppearance.BorderSize = 0;
+        ButtonMenu.FlatStyle = FlatStyle.Flat;
+        ButtonMenu.Font = new Font("Segoe UI Semibold", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
+        ButtonMenu.ForeColor = Color.White;
+        ButtonMenu.Location = new Point(215, 12);
+        ButtonMenu.Name = "ButtonMenu";
+        ButtonMenu.Size = new Size(80, 36);
+        ButtonMenu.TabIndex = 4;
+        ButtonMenu.Text = "MENU";
+        ButtonMenu.TextColor = Color.White;
+        ButtonMenu.UseVisualStyleBackColor = false;
+        ButtonMenu.Click += ButtonMenu_Click;
+        //
+        // ButtonRefresh
+        //
+        ButtonRefresh.BackColor = Color.DarkOrchid;
+        ButtonRefresh.BackgroundColor = Color.DarkOrchid;
+        ButtonRefresh.BorderColor = Color.DarkOrchid;
+        ButtonRefresh.BorderRadius = 5;
+        ButtonRefresh.BorderSize = 0;
+        ButtonRefresh.FlatAppearance.BorderSize = 0;
+        ButtonRefresh.FlatStyle = FlatStyle.Flat;
+        ButtonRefresh.Font = new Font("Segoe UI Semibold", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
+        ButtonRefresh.ForeColor = Color.White;
+        ButtonRefresh.Location = new Point(110, 12);
+        ButtonRefresh.Name = "ButtonRefresh";
+        ButtonRefresh.Size = new Size(99, 36);
+        ButtonRefresh.TabIndex = 3;
+        ButtonRefresh.Text = "REFRESH";
+        ButtonRefresh.TextColor = Color.White;
+        ButtonRefresh.UseVisualStyleBackColor = false;
+        ButtonRefresh.Click += ButtonRefresh_Click;
+        //
+        // ButtonTambah
+        //
+        ButtonTambah.BackColor = Color.SeaGreen;
+        ButtonTambah.BackgroundColor = Color.SeaGreen;
+        ButtonTambah.BorderColor = Color.SeaGreen;
+        ButtonTambah.BorderRadius = 5;
+        ButtonTambah.BorderSize = 0;
+        ButtonTambah.FlatAppearance.BorderSize = 0;
+        ButtonTambah.FlatStyle = FlatStyle.Flat;
+        ButtonTambah.Font = new Font("Segoe UI Semibold", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
+        ButtonTambah.ForeColor = Color.White;
+        ButtonTambah.Location = new Point(12, 12);
+        ButtonTambah.Name = "ButtonTambah";
+        ButtonTambah.Size = new Size(92, 36);
+        ButtonTambah.TabIndex = 0;
+        ButtonTambah.Text = "PROSES";
+        ButtonTambah.TextColor = Color.White;
+        ButtonTambah.UseVisualStyleBackColor = false;
+        ButtonTambah.Click += ButtonTambah_Click;
+        //
+        // DataPengajuan
+        //
+        AutoScaleDimensions = new SizeF(6F, 13F);
+        AutoScaleMode = AutoScaleMode.Font;
+        ClientSize = new Size(900, 600);
+        Controls.Add(ListLampiran);
+        Controls.Add(gradientPanel1);
+        Controls.Add(TextCari);
+        Controls.Add(ButtonClose);
+        Controls.Add(ButtonMenu);
+        Controls.Add(ButtonRefresh);
+        Controls.Add(ButtonTambah);
+        FormBorderStyle = FormBorderStyle.None;
+        Name = "DataPengajuan";
+        Padding = new Padding(12, 0, 12, 12);
+        Text = "Data Pengajuan Masuk";
+        FormClosed += DataPengajuan_FormClosed;
+        Load += DataPengajuan_Load;
+        Shown += DataPengajuan_Shown;
+        ((System.ComponentModel.ISupportInitialize)gradientPanel1).EndInit();
+        gradientPanel1.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)DataGGC).EndInit();
+        cmsMenu.ResumeLayout(false);
+        cmsLampiran.ResumeLayout(false);
+        ResumeLayout(false);
+    }
+}
