@@ -153,6 +153,7 @@ namespace SIDIK.Tests
         public async Task HistoryAndRecap_KeepToTheChosenMonth()
         {
             Assert.True(await Session.LoginAs("1111"));
+            Db.Scalar("DELETE FROM proses WHERE YEAR(tgl_proses) = 2024");
             var march = Db.NewProses(3, "S", new DateTime(2024, 3, 15, 10, 0, 0));
             Db.NewProses(3, "B", new DateTime(2024, 3, 20, 10, 0, 0));
             var april = Db.NewProses(3, "S", new DateTime(2024, 4, 2, 10, 0, 0));
@@ -188,6 +189,7 @@ namespace SIDIK.Tests
         public async Task OperatorHistoryWindow_SearchMatchesQuotesAndPercentLiterally()
         {
             Assert.True(await Session.LoginAs("3333"));
+            Db.Scalar("DELETE FROM pemohon WHERE nama = 'Maria O''Neil 50%'");
             var pemohon = Convert.ToInt32(Db.Scalar("INSERT INTO pemohon (nik, nama) VALUES ('1', 'Maria O''Neil 50%'); SELECT LAST_INSERT_ID();"));
             var id = Db.NewProses(3, "S");
             Db.Scalar("UPDATE pengajuan SET pemohon_id = @p WHERE pengajuan_id = @id", ("@p", pemohon), ("@id", id));

@@ -97,9 +97,8 @@ namespace SIDIK.Tests
         [Fact]
         public void LoginWindow_LogsEventsAndOpensMainForm()
         {
-            // As in the program, the window's awaits come back to its own thread (WaitFor pumps it).
             var previous = System.Threading.SynchronizationContext.Current;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new UiContext());
             var login = new Login();
             login.Show();
             Session.WaitFor(() => Globals.ApiAppBaseUrl != null);

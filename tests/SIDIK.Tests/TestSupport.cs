@@ -92,14 +92,33 @@ namespace SIDIK.Tests
         /// <summary>
         /// Waits until condition holds (async handlers finish on their own), at most a few seconds.
         /// </summary>
-        public static void WaitFor(Func<bool> condition)
+        public static void WaitFor(Func<bool> condition, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
         {
             for (var i = 0; i < 100 && !condition(); i++)
             {
+                (System.Threading.SynchronizationContext.Current as UiContext)?.RunPending();
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
             }
-            Assert.True(condition(), "condition not reached");
+            Assert.True(condition(), "condition not reached, line " + line);
+        }
+    }
+
+    /// <summary>
+    /// Brings a window's awaits back to the test's thread, as the program's message loop does;
+    /// WaitFor runs what is pending.
+    /// </summary>
+    internal sealed class UiContext : System.Threading.SynchronizationContext
+    {
+        private readonly System.Collections.Concurrent.ConcurrentQueue<(System.Threading.SendOrPostCallback, object)> _pending =
+            new System.Collections.Concurrent.ConcurrentQueue<(System.Threading.SendOrPostCallback, object)>();
+
+        public override void Post(System.Threading.SendOrPostCallback d, object state) => _pending.Enqueue((d, state));
+
+        public void RunPending()
+        {
+            while (_pending.TryDequeue(out var item))
+                item.Item1(item.Item2);
         }
     }
 
