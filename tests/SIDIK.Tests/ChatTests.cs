@@ -52,19 +52,24 @@ namespace SIDIK.Tests
         {
             Assert.True(await Session.LoginAs("2222"));
             var room = Db.NewProses(2, "P");
-            var controller = new ChatController();
+            var chat = new ChatPengajuan { IdPengajuan = room, IdPemohon = 1, Perihal = "Tes", AvatarPemohon = Avatar };
+            chat.Show();
+            var radChat = Session.Field<RadChat>(chat, "RadChatPengajuan");
+            Session.WaitFor(() => Session.Field<Control>(chat, "ButtonRefresh").Enabled);
             var token = Globals.ApiToken;
             Globals.ApiToken = "bukan-token";
             try
             {
                 using (var box = new ModalAnswer())
                 {
-                    Assert.False(await controller.KirimChat(room, "Halo", 1, "Tes", new Form()));
-                    Assert.Contains("Gagal kirim pesan", box.All);
+                    Session.Call(chat, "RadChat_SendMessage", radChat, new SendMessageEventArgs(new ChatTextMessage("Halo", radChat.Author, DateTime.Now)));
+                    Session.WaitFor(() => box.All.Contains("Gagal kirim pesan"));
                 }
             }
             finally { Globals.ApiToken = token; }
+            Assert.Empty(radChat.ChatElement.MessagesViewElement.Items);
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM chat WHERE pengajuan_id = @id", ("@id", room)));
+            chat.Dispose();
         }
 
         [Fact]
