@@ -132,7 +132,8 @@ namespace id.go.torlator.sidik.Controllers
 
         /// <summary>
         /// Closes an open process as done (S) or cancelled (B) with its keterangan. A result file,
-        /// when given, is uploaded through the REST API first; a failed upload saves nothing.
+        /// when given, is uploaded through the REST API first (which records it as file_hasil); a
+        /// failed upload saves nothing.
         /// </summary>
         public async Task<bool> SimpanProses(int idProses, string flg, string ket, string filePath, Form form)
         {
@@ -141,23 +142,20 @@ namespace id.go.torlator.sidik.Controllers
                 try
                 {
                     form.Enabled = false;
-                    string fileName = null;
                     if (!string.IsNullOrEmpty(filePath))
                     {
-                        fileName = Path.GetFileName(filePath);
-                        if (!await _pengajuanRest.UploadHasilProses(idProses, fileName, File.ReadAllBytes(filePath)))
+                        if (!await _pengajuanRest.UploadHasilProses(idProses, Path.GetFileName(filePath), File.ReadAllBytes(filePath)))
                         {
                             _notifHelper.MsgBoxWarning("Gagal upload file hasil proses.");
                             return false;
                         }
                     }
                     using (var conn = GetDbConnection())
-                    using (var cmd = new MySqlCommand("UPDATE proses SET flg = @p_flg, ket = @p_ket, tgl_selesai = NOW(), file_hasil = IFNULL(@p_file, file_hasil) WHERE pengajuan_id = @p_id AND flg = 'P'", conn))
+                    using (var cmd = new MySqlCommand("UPDATE proses SET flg = @p_flg, ket = @p_ket, tgl_selesai = NOW() WHERE pengajuan_id = @p_id AND flg = 'P'", conn))
                     {
                         conn.Open();
                         cmd.Parameters.AddWithValue("@p_flg", flg);
                         cmd.Parameters.AddWithValue("@p_ket", ket);
-                        cmd.Parameters.AddWithValue("@p_file", fileName);
                         cmd.Parameters.AddWithValue("@p_id", idProses);
                         if (await cmd.ExecuteNonQueryAsync() == 0)
                         {

@@ -37,7 +37,6 @@ namespace id.go.torlator.sidik.Helper.UI.RJControls
         public int BorderRadius { get; set; }
         public bool UnderlinedStyle { get; set; }
         public bool Multiline { get => _textBox.Multiline; set => _textBox.Multiline = value; }
-        public bool ReadOnly { get => _textBox.ReadOnly; set => _textBox.ReadOnly = value; }
 
         public bool PasswordChar
         {
