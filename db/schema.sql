@@ -246,7 +246,7 @@ BEGIN
          l.nama_layanan AS 'Jenis Layanan', pm.nama AS 'Nama Pemohon', pm.no_telp AS 'No. Telp',
          pm.rt AS 'RT', pm.rw AS 'RW/Ling', pm.kelurahan AS 'Kelurahan', pm.kecamatan AS 'Kecamantan',
          CASE pr.flg WHEN 'P' THEN 'DIPROSES' WHEN 'S' THEN 'SELESAI DIPROSES' ELSE 'DIBATALKAN' END AS 'Status',
-         (SELECT MAX(c.tanggal) FROM chat c WHERE c.pengajuan_id = pr.pengajuan_id) AS 'Pesan Terakhir'
+         DATE_FORMAT((SELECT MAX(c.tanggal) FROM chat c WHERE c.pengajuan_id = pr.pengajuan_id), '%d/%m/%Y %H:%i') AS 'Pesan Terakhir'
   FROM proses pr
   JOIN pengajuan pg ON pg.pengajuan_id = pr.pengajuan_id
   JOIN pemohon pm ON pm.pemohon_id = pg.pemohon_id
