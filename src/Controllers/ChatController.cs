@@ -50,8 +50,6 @@ namespace id.go.torlator.sidik.Controllers
                     if (_chatCount == dt.Rows.Count)
                         return;
 
-                    _chatCount = dt.Rows.Count;
-
                     // The view is cleared and rebuilt from the full list instead of appending only
                     // new rows.
                     chatUi.ChatElement.MessagesViewElement.Items.Clear();
@@ -81,10 +79,14 @@ namespace id.go.torlator.sidik.Controllers
                         }
                         chatUi.AddMessage(msg);
                     }
+
+                    // Saved only once every row is drawn, so a rebuild that failed part-way is
+                    // redone on the next call.
+                    _chatCount = dt.Rows.Count;
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine(ex);
+                    DebugHelper.ErrorLog("CHAT", "PESAN", nameof(ChatController), nameof(GetPesan), ex, true);
                 }
                 finally
                 {
@@ -113,8 +115,8 @@ namespace id.go.torlator.sidik.Controllers
         }
 
         /// <summary>
-        /// Async void: callers cannot await this, and exceptions from the query are swallowed,
-        /// leaving IsDataExist unchanged.
+        /// Async void: callers cannot await this. Exceptions from the query are logged, leaving
+        /// IsDataExist unchanged.
         /// </summary>
         public async void GetDataChatPengajuan(GridGroupingControl dataGrid, Form form)
         {
@@ -169,9 +171,9 @@ namespace id.go.torlator.sidik.Controllers
                                 dataGrid.Visible = dt.Rows.Count > 0;
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-                            // ignored
+                            DebugHelper.ErrorLog("CHAT", "LIST", nameof(ChatController), nameof(GetDataChatPengajuan), ex, true);
                         }
                     }
                 }

@@ -175,14 +175,15 @@ namespace id.go.torlator.sidik.Controllers
                                         listView.Items.Add(item);
                                     }
                                 }
-                                // Errors are swallowed, so IsFilesExist and the list's visibility
+                                // Errors are logged, and IsFilesExist and the list's visibility
                                 // keep their previous values.
                                 IsFilesExist = reader.HasRows;
                                 listView.Visible = IsFilesExist;
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            DebugHelper.ErrorLog("IDENTITAS", "LIST", nameof(InfoController), nameof(GetIdentitas), ex, true);
                         }
                     }
                 }
@@ -254,9 +255,9 @@ namespace id.go.torlator.sidik.Controllers
                             File.Copy(destFn, saveFileDialog1.FileName, true);
                         }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    //Ignored
+                    DebugHelper.ErrorLog("IDENTITAS", "DOWNLOAD", nameof(InfoController), nameof(DownloadIdentitas), ex, true);
                 }
             }
         }

@@ -35,7 +35,7 @@ namespace id.go.torlator.sidik.Controllers
                 }
                 catch (Exception ex)
                 {
-                    DebugHelper.ErrorLog("PENGATURAN", "UPDATE", "PengaturanController", "CekUpdate", ex, false);
+                    DebugHelper.ErrorLog("PENGATURAN", "UPDATE", "PengaturanController", "CekUpdate", ex, true);
                 }
             }
         }

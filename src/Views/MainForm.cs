@@ -207,19 +207,19 @@ namespace id.go.torlator.sidik.Views
         private void SButtonAdminLayanan_Click(object sender, EventArgs e)
         {
             // Modal dialogs are not MDI children, so the open child view stays as it is.
-            var dev = new DataLayanan();
+            using (var dev = new DataLayanan())
             dev.ShowDialog();
         }
 
         private void SButtonAdminHasil_Click(object sender, EventArgs e)
         {
-            var ins = new InputHasilDokumen();
+            using (var ins = new InputHasilDokumen())
             ins.ShowDialog();
         }
 
         private void SButtonAdminInfo_Click(object sender, EventArgs e)
         {
-            var ins = new InputPengumuman();
+            using (var ins = new InputPengumuman())
             ins.ShowDialog();
         }
 

@@ -44,7 +44,10 @@ namespace SIDIK.Tests
             Assert.Equal("Sedang diproses", last.Message);
             Assert.Same(radChat.Author, last.Author);
             Assert.Equal("22", (string)Db.Scalar("SELECT pengirim FROM chat WHERE pengajuan_id = @id AND dari_pemohon = '0'", ("@id", room)));
-            chat.Dispose();
+            chat.Close();
+            // The minute loop ends once the window is closed.
+            var loop = (Task)typeof(ChatPengajuan).GetMethod("DoRefreshChat", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(chat, null);
+            Assert.True(loop.IsCompleted);
         }
 
         [Fact]
@@ -67,6 +70,8 @@ namespace SIDIK.Tests
                 }
             }
             finally { Globals.ApiToken = token; }
+            // A chat item that is not a text message is not sent.
+            Session.Call(chat, "RadChat_SendMessage", radChat, new SendMessageEventArgs(new ChatMessage(radChat.Author, DateTime.Now)));
             Assert.Empty(radChat.ChatElement.MessagesViewElement.Items);
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM chat WHERE pengajuan_id = @id", ("@id", room)));
             chat.Dispose();

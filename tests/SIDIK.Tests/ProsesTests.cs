@@ -2,6 +2,7 @@ using id.go.torlator.sidik.Controllers;
 using id.go.torlator.sidik.Helper;
 using id.go.torlator.sidik.Helper.UI.RJControls;
 using id.go.torlator.sidik.Views;
+using id.go.torlator.sidik.Views.Admin;
 using id.go.torlator.sidik.Views.Common;
 using id.go.torlator.sidik.Views.Dinas;
 using iTextSharp.text.pdf;
@@ -168,6 +169,42 @@ namespace SIDIK.Tests
             await recap.GetDataRekapPegawai("2", 3, 2024, new GridGroupingControl(), form);
             var budi = ((DataTable)recap.BindData.DataSource).Rows.Cast<DataRow>().Single(r => (string)r["Nama Pegawai"] == "Budi Operator");
             Assert.Equal("0/1/1/2", $"{budi["Diproses"]}/{budi["Selesai"]}/{budi["Dibatalkan"]}/{budi["Total"]}");
+        }
+
+        [Theory]
+        [InlineData("1111", typeof(DataRiwayatProsesAdmin))]
+        [InlineData("3333", typeof(DataRiwayatProsesOperator))]
+        public async Task HistoryWindow_AfterAMonthFilterOpensDetailsOnlyForANewlySelectedRow(string nik, Type windowType)
+        {
+            Assert.True(await Session.LoginAs(nik));
+            var id = Db.NewProses(3, "S");
+            using (var main = new MainForm())
+            {
+                main.Show();
+                var window = (Form)Activator.CreateInstance(windowType);
+                window.MdiParent = main;
+                window.Show();
+                var grid = Session.Field<GridGroupingControl>(window, "DataGGC");
+                var controller = Session.Field<ProsesController>(window, "_controller");
+                Session.WaitFor(() => grid.Visible);
+                grid.Table.Records.Single(r => Convert.ToInt32(r.GetValue("proses_id")) == id).SetCurrent();
+                var listed = controller.BindData.DataSource;
+                using (new ModalAnswer(onDialog: f => Session.Field<RjButton>(f, "ButtonPilih").PerformClick()))
+                    Session.Call(window, "ButtonFilter_Click");
+                Session.WaitFor(() => controller.BindData.DataSource != listed);
+
+                Form opened = null;
+                var doubleClick = new GridTableControlCellClickEventArgs(new Syncfusion.Windows.Forms.Grid.GridCellClickEventArgs());
+                using (new ModalAnswer(onDialog: f => { opened = f; f.Close(); }))
+                    Session.Call(window, "DataGGC_TableControlCellDoubleClick", grid, doubleClick);
+                Assert.Null(opened);
+
+                grid.Table.Records.Single(r => Convert.ToInt32(r.GetValue("proses_id")) == id).SetCurrent();
+                using (new ModalAnswer(onDialog: f => { opened = f; f.Close(); }))
+                    Session.Call(window, "DataGGC_TableControlCellDoubleClick", grid, doubleClick);
+                Assert.Equal(id, ((DetailRiwayatProses)opened).IdProses);
+                window.Close();
+            }
         }
 
         [Fact]

@@ -1,13 +1,16 @@
 using AutoUpdaterDotNET;
 using id.go.torlator.sidik.Controllers;
 using id.go.torlator.sidik.Helper;
+using id.go.torlator.sidik.Helper.Extensions;
 using id.go.torlator.sidik.Helper.UI.RJControls;
 using id.go.torlator.sidik.Views;
 using Microsoft.Win32;
 using Syncfusion.Windows.Forms.Tools;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -160,6 +163,18 @@ namespace SIDIK.Tests
             Assert.Equal(logins + 1, Application.OpenForms.OfType<Login>().Count());
             foreach (var login in Application.OpenForms.OfType<Login>().ToList())
                 login.Dispose();
+        }
+
+        [Fact]
+        public void ToMySqlDateTime_KeepsColonsUnderTheIndonesianCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("id-ID");
+            try
+            {
+                Assert.Equal("2026-12-13 14:07:09", new DateTime(2026, 12, 13, 14, 7, 9).ToMySqlDateTime());
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace id.go.torlator.sidik.Helper.Extensions
 {
@@ -14,12 +15,12 @@ namespace id.go.torlator.sidik.Helper.Extensions
         }
 
         /// <summary>
-        /// 24-hour format, so 2:07:09 PM becomes 14:07:09; the value is written as given, with no
-        /// time-zone conversion.
+        /// 24-hour format, so 2:07:09 PM becomes 14:07:09, with colons whatever the culture; the
+        /// value is written as given, with no time-zone conversion.
         /// </summary>
         public static string ToMySqlDateTime(this DateTime dateTime)
         {
-            return dateTime.ToString("yyyy-MM-dd HH:mm:ss");
+            return dateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
     }
 }

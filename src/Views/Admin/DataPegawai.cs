@@ -66,6 +66,7 @@ public sealed class DataPegawai : Form
     {
         var form = new FilterData();
         form.ShowDialog();
+        form.Dispose();
         // Closed without a choice: the current list stays.
         if (!form.IsSelected)
             return;

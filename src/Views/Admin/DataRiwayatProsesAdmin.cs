@@ -58,8 +58,11 @@ public sealed partial class DataRiwayatProsesAdmin : Form
     {
         var fa = new FilterData();
         fa.ShowDialog();
+        fa.Dispose();
         // If the dialog is closed without a choice, the current list stays as it is.
         if (!fa.IsSelected) return;
+        // The filtered list replaces the rows, so the stored id is cleared as on REFRESH.
+        _idData = null;
         _controller.GetDataRiwayatProsesAdmin("2", fa.Bulan, fa.Tahun, IsShort, DataGGC, this);
     }
 
@@ -120,7 +123,7 @@ public sealed partial class DataRiwayatProsesAdmin : Form
                      DataGridHelper.GetCellValue<string>(DataGGC, "RW/Ling") + ", Kel. " +
                      DataGridHelper.GetCellValue<string>(DataGGC, "Kelurahan") + " Kec. " +
                      DataGridHelper.GetCellValue<string>(DataGGC, "Kecamantan");
-        new DetailProsesPengajuan
+        using (var detail = new DetailProsesPengajuan
         {
             IdProses = _idData.Value,
             IdPengajuan = DataGridHelper.GetCellValue<int>(DataGGC, "pengajuan_id"),
@@ -134,7 +137,8 @@ public sealed partial class DataRiwayatProsesAdmin : Form
             StatusProses = DataGridHelper.GetCellValue<string>(DataGGC, "Status"),
             KetProses = DataGridHelper.GetCellValue<string>(DataGGC, "Keterangan"),
             NamaPegawai = DataGridHelper.GetCellValue<string>(DataGGC, "Diproses Oleh")
-        }.ShowDialog();
+        })
+            detail.ShowDialog();
     }
 
     private void TextCari__TextChanged(object sender, EventArgs e)

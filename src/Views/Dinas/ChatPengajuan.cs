@@ -50,11 +50,12 @@ namespace id.go.torlator.sidik.Views.Dinas
             ButtonRefresh.Enabled = true;
         }
         /// <summary>
-        /// Reloads the messages, then waits 60 seconds before the next round.
+        /// Reloads the messages, then waits 60 seconds before the next round, until the form is
+        /// disposed.
         /// </summary>
         private async Task DoRefreshChat()
         {
-            while (true)
+            while (!IsDisposed)
             {
                 ButtonRefresh.Enabled = false; // anti spam klik & race condition
 
@@ -75,7 +76,7 @@ namespace id.go.torlator.sidik.Views.Dinas
         private async void RadChat_SendMessage(object sender, SendMessageEventArgs e)
         {
             var msg = e.Message as ChatTextMessage;
-            if (msg != null && msg.Message == null)
+            if (msg == null || msg.Message == null)
             {
                 return;
             }

@@ -94,6 +94,7 @@ public sealed class DataChatPengajuan : Form
         // The dialog is modal, so the reload below runs only after the chat closes and picks up
         // what changed in it.
         frmDetailChat.ShowDialog();
+        frmDetailChat.Dispose();
 
         _controller.GetDataChatPengajuan(DataGGC, this);
     }
@@ -147,6 +148,7 @@ public sealed class DataChatPengajuan : Form
                     AlamatPemohon = alamatPemohon
                 };
                 frmUploadProses.ShowDialog();
+                frmUploadProses.Dispose();
                 break;
             }
             case "S":
@@ -176,6 +178,7 @@ public sealed class DataChatPengajuan : Form
                     KetPengajuan = DataGridHelper.GetCellValue<string>(DataGGC, "ket_pengajuan")
                 };
                 frmRiwayatProses.ShowDialog();
+                frmRiwayatProses.Dispose();
                 break;
             }
             default:

@@ -100,6 +100,7 @@ public sealed class DataProsesPengajuan : Form
             AlamatPemohon = alamatPemohon
         };
         f.ShowDialog();
+        f.Dispose();
 
         if (!f.IsDataSaved)
             return; //JIKA FORM DITUTUP SAAT DATA BELUM TERSIMPAN KE DATABASE, MAKA PROSES CLASS INI DIHENTIKAN

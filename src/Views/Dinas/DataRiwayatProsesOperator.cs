@@ -89,8 +89,11 @@ namespace id.go.torlator.sidik.Views.Dinas
         {
             var form = new FilterData();
             form.ShowDialog();
+            form.Dispose();
             // If the dialog is closed without a selection, the current list is kept.
             if (!form.IsSelected) return;
+            // The filtered list replaces the rows, so the selected id is cleared as on REFRESH.
+            _idData = null;
 
             // Code "2" carries the month and year chosen in the filter dialog.
             await _controller.GetDataRiwayatProsesOperator("2", form.Bulan, form.Tahun, true, DataGGC, this);
@@ -154,7 +157,7 @@ namespace id.go.torlator.sidik.Views.Dinas
             // lookup misses the column.
             var alamat = "RT " + DataGridHelper.GetCellValue<string>(DataGGC, "RT") + ", Ling. " + DataGridHelper.GetCellValue<string>(DataGGC, "RW/Ling") +
                          ", Kel. " + DataGridHelper.GetCellValue<string>(DataGGC, "Kelurahan") + " Kec. " + DataGridHelper.GetCellValue<string>(DataGGC, "Kecamantan");
-            new DetailRiwayatProses
+            using (var detail = new DetailRiwayatProses
             {
                 IdProses = _idData.Value,
                 IdPengajuan = DataGridHelper.GetCellValue<int>(DataGGC, "pengajuan_id"),
@@ -168,7 +171,8 @@ namespace id.go.torlator.sidik.Views.Dinas
                 StatusProses = DataGridHelper.GetCellValue<string>(DataGGC, "Status"),
                 KetProses = DataGridHelper.GetCellValue<string>(DataGGC, "Keterangan"),
                 KetPengajuan = DataGridHelper.GetCellValue<string>(DataGGC, "ket_pengajuan")
-            }.ShowDialog();
+            })
+                detail.ShowDialog();
             
         }
 
