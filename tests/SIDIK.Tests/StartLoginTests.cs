@@ -106,7 +106,12 @@ namespace SIDIK.Tests
             login.Show();
             Session.WaitFor(() => Globals.ApiAppBaseUrl != null);
             var failed = Db.Count("SELECT COUNT(*) FROM app_log WHERE event = 'AUTH' AND result = 'FAILED' AND user_id = 0");
-            Session.Field<RjTextBox>(login, "TextNik").Texts = "2222";
+            // Focus leaves the NIK box and comes back (a window manager activating the window
+            // does this), then the user types into it.
+            var nik = Session.Field<RjTextBox>(login, "TextNik");
+            login.ActiveControl = null;
+            login.ActiveControl = nik;
+            Session.Field<TextBox>(nik, "_textBox").Text = "2222";
             Session.Field<RjTextBox>(login, "TextPassword").Texts = "salah";
             using (var box = new ModalAnswer())
             {
@@ -136,12 +141,15 @@ namespace SIDIK.Tests
             Assert.True(await Session.LoginAs(nik));
             using (var main = new MainForm())
             {
+                var shown = DateTime.Now;
                 main.Show();
+                // The clock shows the time of the show, or of a moment later at a minute's turn.
+                string[] At(string format) => new[] { shown.ToString(format), DateTime.Now.ToString(format) };
                 Assert.Equal(admin, Session.Field<ToolStripTabItem>(main, "RtsAdmin").Visible);
                 Assert.Equal(!admin, Session.Field<ToolStripTabItem>(main, "RtsDinas").Visible);
                 Assert.Equal(Globals.UserNamaLengkap.ToUpper(), Session.Field<Label>(main, "LabelNamaUser").Text);
-                Assert.Equal(DateTime.Now.ToString("dd/MM/yyyy"), Session.Field<Label>(main, "labelTanggal").Text);
-                Assert.NotEqual("00:00", Session.Field<Label>(main, "labelJam").Text);
+                Assert.Contains(Session.Field<Label>(main, "labelTanggal").Text, At("dd/MM/yyyy"));
+                Assert.Contains(Session.Field<Label>(main, "labelJam").Text, At("HH:mm"));
             }
         }
 

@@ -26,8 +26,8 @@ namespace id.go.torlator.sidik.Helper.UI.RJControls
             Controls.Add(_textBox);
             Padding = new Padding(10, 7, 10, 7);
             _textBox.TextChanged += (s, e) => { if (!_isPlaceholder) _TextChanged?.Invoke(this, e); };
-            _textBox.Enter += (s, e) => { _isFocused = true; HidePlaceholder(); Invalidate(); };
-            _textBox.Leave += (s, e) => { _isFocused = false; ShowPlaceholder(); Invalidate(); };
+            _textBox.GotFocus += (s, e) => { _isFocused = true; HidePlaceholder(); Invalidate(); };
+            _textBox.LostFocus += (s, e) => { _isFocused = false; ShowPlaceholder(); Invalidate(); };
             _textBox.KeyPress += (s, e) => OnKeyPress(e);
         }
 
